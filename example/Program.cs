@@ -20,7 +20,8 @@ namespace FastReset.Example
             var options = MachineConnector.GetRegisteredOI(Regex.Match(modInfo, "\"id\": *\"(.*?)\"").Groups[1].Value);
             foreach (var arg in args)
             {
-                options.config[arg.Split('=')[0]].ValueText = arg.Split('=')[1];
+                var pair = arg.Split('=');
+                options.config[pair[0]].ValueText = pair[1];
             }
             options.Initialize();
             foreach (var tab in options.Tabs)
