@@ -6,11 +6,10 @@ namespace BepInEx
 {
     public class BepInPlugin : Attribute
     {
-        public readonly string GUID, Name, Version;
+        public readonly string Name, Version;
 
         public BepInPlugin(string guid, string name, string version)
         {
-            GUID = guid;
             Name = name;
             Version = version;
         }
