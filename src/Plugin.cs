@@ -83,6 +83,7 @@ namespace FastReset
 
                     if (resetKeyPresses >= keyPresses)
                     {
+                        resetKeyPresses = 0;
                         self.manager.rainWorld.progression.WipeSaveState(self.rainWorld.progression.miscProgressionData.currentlySelectedSinglePlayerSlugcat);
 
                         // The sound is optional; any failure here must not stop the restart below.
