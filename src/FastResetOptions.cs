@@ -25,7 +25,7 @@ namespace FastReset
             KeyPressCooldown = config.Bind("KeyPressCooldown", 2, new ConfigAcceptableRange<int>(1, 10));
         }
 
-        private UIelement[] UIArrPlayerKeybindds;
+        private UIelement[] UIArrElements;
 
         public override void Initialize()
         {
@@ -38,7 +38,7 @@ namespace FastReset
 
             // Kept as a field so the same element array that goes into the tab stays reachable
             // after Initialize.
-            UIArrPlayerKeybindds = new UIelement[]
+            UIArrElements = new UIelement[]
             {
                 new OpLabel(10f, 520f, "Reset key", false),
                 new OpKeyBinder(KeyToReset, new Vector2(10f, 490f), new Vector2(146f, 30f), false, OpKeyBinder.BindController.AnyController),
@@ -49,7 +49,7 @@ namespace FastReset
                 new OpLabel(10f, 400f, "How long should key presses be considered? (in seconds)", false),
                 new OpSlider(KeyPressCooldown, new Vector2(10f, 370f), 50, false),
             };
-            FastResetTab.AddItems(UIArrPlayerKeybindds);
+            FastResetTab.AddItems(UIArrElements);
         }
     }
 
