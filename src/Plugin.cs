@@ -33,10 +33,10 @@ namespace FastReset
         }
         private void OnEnable()
         {
-            On.RainWorld.OnModsInit += RainWorld_OnOnModsInit;
+            On.RainWorld.OnModsInit += RainWorld_OnModsInit;
         }
 
-        private void RainWorld_OnOnModsInit(On.RainWorld.orig_OnModsInit orig, RainWorld self)
+        private void RainWorld_OnModsInit(On.RainWorld.orig_OnModsInit orig, RainWorld self)
         {
             // The original runs first so the game is initialised before our hooks and options are
             // registered.
